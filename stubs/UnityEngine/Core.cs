@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: objects, components, the player loop, input and the application.
-// Not Unity: only what the game's scripts and its host call, doing the work they need.
+// Stand-in for Unity, not the engine: objects, components, the player loop, input and the application.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -112,19 +111,12 @@ namespace UnityEngine
         public Material[] materials;
     }
 
-    // Unity's player loop, one call a frame: Start once, then Update, then LateUpdate, then triggers and a scene load asked for
+    // Unity's player loop, one call a frame: Start once, then Update, then LateUpdate, then triggers and the scene load asked for
     public static class PlayerLoop
     {
         public static void Frame()
         {
-            foreach (MonoBehaviour script in Scripts())
-            {
-                if (!script.started)
-                {
-                    script.started = true;
-                    script.Send("Start");
-                }
-            }
+            StartScripts();
             foreach (MonoBehaviour script in Scripts())
             {
                 script.Send("Update");
@@ -136,6 +128,17 @@ namespace UnityEngine
             Physics.SendTriggers();
             Input.keysDown.Clear();
             SceneManager.EndFrame();
+            // A scene just loaded starts before the host's next input, as Unity's Start comes before its event system's clicks
+            StartScripts();
+        }
+
+        static void StartScripts()
+        {
+            foreach (MonoBehaviour script in Scripts().Where(script => !script.started))
+            {
+                script.started = true;
+                script.Send("Start");
+            }
         }
 
         // The enabled scripts on active objects, checked again as each runs

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: vectors, rotations, colours and Mathf, as Unity defines them.
-// Not Unity: only what the game's scripts and its host call.
+// Stand-in for Unity, not the engine: vectors, rotations, colours and Mathf, as Unity defines them.
 using System;
 
 namespace UnityEngine

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine's physics: sphere colliders, a character controller on the ground at y = 0, triggers and raycasts.
-// Not Unity: only what the game's scripts and its host call.
+// Stand-in for Unity, not the engine: sphere colliders, a character controller on the ground at y = 0, triggers and raycasts.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine's scene manager: scenes are built by the builders that the host registers.
-// Not Unity: only what the game's scripts and its host call.
+// Stand-in for Unity, not the engine: scenes, built by the builders that the host registers.
 using System;
 using System.Collections.Generic;
 using System.Linq;

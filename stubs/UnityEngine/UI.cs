@@ -1,19 +1,11 @@
-// Stand-in for the Unity engine's UI components: sliders, images, buttons, input fields and texts.
-// Not Unity: only what the game's scripts and its host call.
+// Stand-in for Unity, not the engine: UI sliders, images, buttons, input fields and texts.
 using System;
 
 namespace UnityEngine.UI
 {
     public class Slider : Component
     {
-        float current;
-
-        // Held between the slider's minimum 0 and maximum 1
-        public float value
-        {
-            get => current;
-            set => current = Mathf.Clamp(value, 0, 1);
-        }
+        public float value;
     }
 
     public class Image : Component
