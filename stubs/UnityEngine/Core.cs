@@ -117,13 +117,12 @@ namespace UnityEngine
         public static void Frame()
         {
             StartScripts();
-            foreach (MonoBehaviour script in Scripts())
+            foreach (string method in new[] { "Update", "LateUpdate" })
             {
-                script.Send("Update");
-            }
-            foreach (MonoBehaviour script in Scripts())
-            {
-                script.Send("LateUpdate");
+                foreach (MonoBehaviour script in Scripts())
+                {
+                    script.Send(method);
+                }
             }
             Physics.SendTriggers();
             Input.keysDown.Clear();
