@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-// The start: does Unity's part for the game, building its scenes and playing them from typed commands, one line a frame.
+// The host: does Unity's part for the game, building its scenes and playing them from typed commands, one line a frame.
 public static class Host
 {
     // The first argument, when given, is the data folder

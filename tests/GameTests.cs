@@ -8,7 +8,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job, played with typed commands through the start's scenes, each in a data folder of its own
+// The game played with typed commands through the host's scenes, each test in a data folder of its own
 public class GameTests : IDisposable
 {
     const string Ones = "1\n1\n1\n1\n1\n1\n1\n1\n1\n", Colours = "0.1\n0.2\n0.3\n0.4\n0.5\n0.6\n0.7\n0.8\n0.9\n";
